@@ -433,10 +433,10 @@ public class UiMainMenu : MonoBehaviour
 		this.ModeSelectPositioner.anchoredPosition = new Vector2(this.ModeSelectPositioner.anchoredPosition.x, Utils.menuNewGameTransitionOffset);
 		this.ModeSelectPositioner.gameObject.SetActive(false);
 
-		// At the first menu start the mode cursor goes to the saved mode, which requires
-		// modeButtons to exist by then.
+		// At the first menu start the mode buttons are made and the mode cursor goes to the saved
+		// mode.
 		if (this.curModeSel == -1) {
-			this.UpdateModeSelection(GameService.Instance.playerAccount.PlayMode);
+			this.EventMenuModeStart();
 		}
 	}
 
