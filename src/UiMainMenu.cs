@@ -473,22 +473,22 @@ public class UiMainMenu : MonoBehaviour
 	private void EventMenuModeStart()
 	{
 		for (int i = 0; i < 3; i++) {
-			GameObject lvlbtn;
+			GameObject modebtn;
 			if (modeButtons.Count < i+1) {
-				lvlbtn = Instantiate(this.ModeButtonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
-				lvlbtn.transform.SetParent(this.ModeSelectLayoutGroup.gameObject.transform, false);
-				modeButtons.Add(lvlbtn);
+				modebtn = Instantiate(this.ModeButtonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+				modebtn.transform.SetParent(this.ModeSelectLayoutGroup.gameObject.transform, false);
+				modeButtons.Add(modebtn);
 			} else {
-				lvlbtn = modeButtons[i];
+				modebtn = modeButtons[i];
 			}
 			if (i == 0) {
-				lvlbtn.GetComponent<UiModeButton>().Init(i.ToString("NRML"), false, GameService.Instance.playerAccount.PlayMode == 0);
+				modebtn.GetComponent<UiModeButton>().Init(i.ToString("NRML"), false, GameService.Instance.playerAccount.PlayMode == 0);
 			}
 			if (i == 1) {
-				lvlbtn.GetComponent<UiModeButton>().Init(i.ToString("DRNK"), false, GameService.Instance.playerAccount.PlayMode == 1);
+				modebtn.GetComponent<UiModeButton>().Init(i.ToString("DRNK"), false, GameService.Instance.playerAccount.PlayMode == 1);
 			}
 			if (i == 2) {
-				lvlbtn.GetComponent<UiModeButton>().Init(i.ToString("SCHSSE"), false, GameService.Instance.playerAccount.PlayMode == 2);
+				modebtn.GetComponent<UiModeButton>().Init(i.ToString("SCHSSE"), false, GameService.Instance.playerAccount.PlayMode == 2);
 			}
 		}
 
