@@ -482,13 +482,13 @@ public class UiMainMenu : MonoBehaviour
 				modebtn = modeButtons[i];
 			}
 			if (i == 0) {
-				modebtn.GetComponent<UiModeButton>().Init(i.ToString("NRML"), false, GameService.Instance.playerAccount.PlayMode == 0);
+				modebtn.GetComponent<UiModeButton>().Init("NRML", false, GameService.Instance.playerAccount.PlayMode == 0);
 			}
 			if (i == 1) {
-				modebtn.GetComponent<UiModeButton>().Init(i.ToString("DRNK"), false, GameService.Instance.playerAccount.PlayMode == 1);
+				modebtn.GetComponent<UiModeButton>().Init("DRNK", false, GameService.Instance.playerAccount.PlayMode == 1);
 			}
 			if (i == 2) {
-				modebtn.GetComponent<UiModeButton>().Init(i.ToString("SCHSSE"), false, GameService.Instance.playerAccount.PlayMode == 2);
+				modebtn.GetComponent<UiModeButton>().Init("SCHSSE", false, GameService.Instance.playerAccount.PlayMode == 2);
 			}
 		}
 
