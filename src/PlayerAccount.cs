@@ -14,7 +14,7 @@ public class PlayerAccount
 	public bool MusicEnabled { get { return PlayerPrefs.GetInt("MusicEnabled", 1) == 1; } }
 	public int PlayMode { get { return PlayerPrefs.GetInt("PlayMode", 0); } }
 	public int UnlockedLevel { get { return PlayerPrefs.GetInt("UnlockedLevel", 0); } }
-	public int LastPlayedlevel { get { return PlayerPrefs.GetInt("LastPlayedLevel", 0); } }
+	public int LastPlayedLevel { get { return PlayerPrefs.GetInt("LastPlayedLevel", 0); } }
 
 	/// <summary>
 	/// The completed count just before the latest win.

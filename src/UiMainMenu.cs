@@ -460,11 +460,11 @@ public class UiMainMenu : MonoBehaviour
 			} else {
 				lvlbtn = levelButtons[i];
 			}
-			lvlbtn.GetComponent<UiLevelButton>().Init(i.ToString("D2"), GameService.Instance.playerAccount.UnlockedLevel < i ? true : false, GameService.Instance.playerAccount.IsLevelCheated(i), GameService.Instance.playerAccount.GetAchievement(i));
+			lvlbtn.GetComponent<UiLevelButton>().Init(i.ToString("D2"), GameService.Instance.playerAccount.UnlockedLevel < i, GameService.Instance.playerAccount.IsLevelCheated(i), GameService.Instance.playerAccount.GetAchievement(i));
 		}
 
 		if (curLevelSel == -1) {
-			this.UpdateLevelSelection(GameService.Instance.playerAccount.LastPlayedlevel);
+			this.UpdateLevelSelection(GameService.Instance.playerAccount.LastPlayedLevel);
 		} else {
 			this.UpdateLevelSelection(curLevelSel);
 		}
